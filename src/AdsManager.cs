@@ -114,7 +114,7 @@ public class AdsManager : MonoBehaviour
                 Advertiser advertiser = GetAdvertiser((SupportedAdvertisers)supportedAdvertiser);
                 if (advertiser != null)
                 {
-                    intersialClosed += OnInterstitialClosed;
+                    intersialClosed = OnInterstitialClosed;
                     advertiser.advertiserScript.ShowInterstitial(intersialClosed);
                 }
             }
@@ -122,7 +122,7 @@ public class AdsManager : MonoBehaviour
             {
                 if (Advertisements.Instance.IsInterstitialAvailable())
                 {
-                    intersialClosed += OnInterstitialClosed;
+                    intersialClosed = OnInterstitialClosed;
                     Advertisements.Instance.ShowInterstitial(intersialClosed);
                 }
             }
