@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Events;
 public class AdsManager : MonoBehaviour
 {
-    UnityAction intersialClosed;
+    UnityAction interstitialClosed;
     private System.Action<bool> onRewardedVideoComplete;
     private static GameObject go;
     private static AdsManager instance;
@@ -114,16 +114,16 @@ public class AdsManager : MonoBehaviour
                 Advertiser advertiser = GetAdvertiser((SupportedAdvertisers)supportedAdvertiser);
                 if (advertiser != null)
                 {
-                    intersialClosed = OnInterstitialClosed;
-                    advertiser.advertiserScript.ShowInterstitial(intersialClosed);
+                    interstitialClosed = OnInterstitialClosed;
+                    advertiser.advertiserScript.ShowInterstitial(interstitialClosed);
                 }
             }
             else
             {
                 if (Advertisements.Instance.IsInterstitialAvailable())
                 {
-                    intersialClosed = OnInterstitialClosed;
-                    Advertisements.Instance.ShowInterstitial(intersialClosed);
+                    interstitialClosed = OnInterstitialClosed;
+                    Advertisements.Instance.ShowInterstitial(interstitialClosed);
                 }
             }
         }
