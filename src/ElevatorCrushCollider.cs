@@ -8,8 +8,8 @@ public class ElevatorCrushCollider : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 		if(col.gameObject.tag=="Player"){
-			FPSPlayer tpc = col.GetComponent<FPSPlayer>();
-			if (tpc && !fxPlayed) {
+			FPSPlayer player = col.GetComponent<FPSPlayer>();
+			if (player && !fxPlayed) {
 				crushTime = Time.time;
 				fxPlayed = true;
 			}
